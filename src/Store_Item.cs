@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Store_Item :MonoBehaviour
+{
+    public StoreItemType _type;
+    public int price;
+	// Use this for initialization
+	void Start () {
+		
+	}
+}
