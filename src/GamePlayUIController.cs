@@ -1,4 +1,3 @@
-using BikeControl;
 using GameAnalyticsSDK;
 using Lean.Localization;
 using UnityEngine;

@@ -34,3 +34,18 @@ public enum AdFormat
     OFFERWALL = 6,
     NATIVE = 7
 };
+namespace TransitionName
+{
+    public enum TweenType
+    {
+        Once,
+        Loop,
+        PingPong
+    }
+}
+public enum EaseType
+{
+    Linear,
+    EaseInQuad,
+    EaseOutQuad
+}
