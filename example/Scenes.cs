@@ -44,9 +44,8 @@ public static class Scenes
             u.Bike5 = s.Obj("BikeLock5"); u.Price5 = s.Obj("Bike5Price");
         });
         s.Add<LevelSelectionUIController>("LevelSelection");
-        s.Add<LevelsController>("LevelsController", l =>
+        LevelsController levels = s.Add<LevelsController>("LevelsController", l =>
             l.obj = Enumerable.Range(0, 11).Select(i => s.Add<levelstarts>("LevelStars" + i)).ToArray());
-        LevelsController levels = Object.FindObjectOfType<LevelsController>();
         for (int i = 0; i < 11; i++)
         {
             levels.LevelSelectionButton[i].interactable = false;
@@ -97,16 +96,13 @@ public static class Scenes
         {
             g.bikeSounds = bike.GetComponent<BikeSounds>();
             g.LevelFailPanel = s.Obj("FailPanel");
-        });
-        GamePlayUIController ui = Object.FindObjectOfType<GamePlayUIController>();
-        ui.Refueling.fillAmount = 0f;
+        }).Refueling.fillAmount = 0f;
         s.Add<CameraAnimationManager>("CameraAnimation");
         s.Add<LevelsManager>("LevelsManager");
         s.Add<CollisionDetector>("Traffic");
         s.Add<RepairPoint>("Garage");
         s.Add<Animator>("Mechanic");
-        s.Add<AnimationController>("Mechanic");
-        AnimationController mechanic = Object.FindObjectOfType<AnimationController>();
+        AnimationController mechanic = s.Add<AnimationController>("Mechanic");
         for (int i = 0; i < mechanic.Target.Length; i++)
             mechanic.Target[i].position = new Vector3(2f * i, 0f, 10f);
         s.Add<Image>("FadeImage");

@@ -389,6 +389,7 @@ public class GamePlayUIController : MonoBehaviour
             healthh.fillAmount = 0.40f;
             TimeLeft = 30;
             Store.SetActive(false);
+            PlayerPrefs.SetInt("CoinsController", PlayerPrefs.GetInt("CoinsController") - 100);
         }
         else
         {
@@ -419,6 +420,7 @@ public class GamePlayUIController : MonoBehaviour
             healthh.fillAmount = 0.75f;
             TimeLeft = 60;
             Store.SetActive(false);
+            PlayerPrefs.SetInt("CoinsController", PlayerPrefs.GetInt("CoinsController") - 200);
         }
         else
         {
@@ -447,6 +449,7 @@ public class GamePlayUIController : MonoBehaviour
             healthh.fillAmount = 1f;
             TimeLeft = 90;
             Store.SetActive(false);
+            PlayerPrefs.SetInt("CoinsController", PlayerPrefs.GetInt("CoinsController") - 300);
         }
         else
         {

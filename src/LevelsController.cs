@@ -25,10 +25,13 @@ public class LevelsController : MonoBehaviour
             {
                 for (int j = 0; j < levelvar; j++)
                 {
-                    Debug.Log("stars : "+ Constant.getStars(j - 1));
+                    Debug.Log("stars : "+ Constant.getStars(j));
                     // When at least ten levels are unlocked, every unlocked button is enabled and
-                    // shows Constant.getStars(j - 1) as the star index, which for j = 0 passes -1.
-                    obj[j].Star[Constant.getStars(j - 1)].SetActive(true);
+                    // shows its own level's stars as below ten, none for a level never rated.
+                    if (Constant.getStars(j) - 1 >= 0)
+                    {
+                        obj[j].Star[Constant.getStars(j) - 1].SetActive(true);
+                    }
                     LevelSelectionButton[j].interactable = true;
                     Lock[j].SetActive(false);
                 }

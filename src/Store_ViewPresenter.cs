@@ -48,6 +48,29 @@ public class Store_ViewPresenter : MonoBehaviour
             Booster_Panel.SetActive(false);
             RealCurrency_Panel.SetActive(true);
         }
+        else
+        {
+            _DataManager.Instance.Coins -= obj.price;
+            switch (obj._type)
+            {
+                case StoreItemType.Health_Multiplier:
+                    _healthMultiplier++;
+                    break;
+                case StoreItemType.Speed_Multiplier:
+                    _speedMultiplier++;
+                    break;
+                case StoreItemType._enemyDamageMultiplier:
+                    _enemyDamageMultiplier++;
+                    break;
+                case StoreItemType.Shield_Resistance:
+                    _useShieldBooster = true;
+                    break;
+                case StoreItemType.Timer_Booster:
+                    _useTimerBooster = true;
+                    break;
+            }
+            Update_Values();
+        }
     }
     public void On_Back_Pressed()
     {

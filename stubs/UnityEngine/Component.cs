@@ -1,6 +1,4 @@
 // Stand-in for the game engine's UnityEngine.Component: a part attached to a GameObject.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -26,11 +24,6 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return gameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
         }
     }
 }

@@ -41,11 +41,6 @@ namespace UnityEngine
             scenes[name] = build;
         }
 
-        public static bool HasScene(string name)
-        {
-            return scenes.ContainsKey(name);
-        }
-
         /// <summary>Destroys every object not kept, builds the scene, then wakes its active components in creation order.</summary>
         public static void Load(string name)
         {

@@ -18,11 +18,6 @@ namespace UnityEngine
             get { return parent == null ? this : parent.root; }
         }
 
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
         public Transform GetChild(int index)
         {
             return children[index];
