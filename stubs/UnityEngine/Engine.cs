@@ -108,14 +108,10 @@ namespace UnityEngine
             while (now + scaled - fixedTime >= Step - 1e-6)
             {
                 fixedTime += Step;
-                foreach (Behaviour b in Running())
-                    if (b.started && b.Running)
-                        Send(b, "FixedUpdate");
+                Broadcast("FixedUpdate");
             }
             Time.deltaTime = (float)scaled;
-            foreach (Behaviour b in Running())
-                if (b.started && b.Running)
-                    Send(b, "Update");
+            Broadcast("Update");
             now += scaled;
             RunDue();
             foreach (Object o in doomed.ToArray())
@@ -127,6 +123,14 @@ namespace UnityEngine
                 pendingScene = null;
                 Load(name);
             }
+        }
+
+        /// <summary>Sends a per-frame message to every started script that is still running when its turn comes.</summary>
+        static void Broadcast(string message)
+        {
+            foreach (Behaviour b in Running())
+                if (b.started && b.Running)
+                    Send(b, message);
         }
 
         static List<Behaviour> Running()
