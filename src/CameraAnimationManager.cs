@@ -128,6 +128,10 @@ public class CameraAnimationManager : MonoBehaviour
         Mode.SetActive(true);
         Close.SetActive(false);
         Flicker.SetActive(true);
+        if ((Constant.levelControllerVar >= 4) & (Constant.levelControllerVar <= 9))
+        {
+            Timer.SetActive(true);
+        }
         if (Constant.time1)
         {
             health.SetActive(true);

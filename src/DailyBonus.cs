@@ -60,12 +60,11 @@ using UnityEngine;
         unlockDelay = 1;
         if (Check_Time() >= unlockDelay) {
             Fetch_Bonus();
+            saveCurrentTime();
 		} else {
             Debug.Log("No time to give bonus right now");
 			
 		}
-		
-		saveCurrentTime();
 	}
 
 

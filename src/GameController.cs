@@ -42,7 +42,7 @@ public class GameController : MonoBehaviour
             FindObjectOfType<BikeControl>().sounds.SetActive(false);
             AudioManager.instance.StopBgMusic();
             AudioManager.instance.PlayLevelSuccessSound();
-            // Health at or below 0.34 gives 1 star and 50 coins, from 0.34 up to below 1 gives 2
+            // Health at or below 0.34 gives 1 star and 50 coins, above 0.34 up to below 1 gives 2
             // stars and 100, and exactly 1 gives 3 stars and 150.
             if (Constant.health <= 0.34f)
             {
@@ -53,7 +53,7 @@ public class GameController : MonoBehaviour
                 Constant.SetStars(Constant.levelControllerVar, 1);
                 star1.SetActive(true);
             }
-            if (Constant.health < 1f && Constant.health >= 0.34f)
+            if (Constant.health < 1f && Constant.health > 0.34f)
             {
                 Debug.Log("68f");
                 PlayerPrefs.SetInt("CoinsController", PlayerPrefs.GetInt("CoinsController") + 100);
@@ -92,7 +92,11 @@ public class GameController : MonoBehaviour
 
     public void wait()
     {
-        GameAnalytics.NewDesignEvent("Level Complete");
+        // A fail also ends here; it reports itself as "Level Fail".
+        if (!FailPanel.activeSelf)
+        {
+            GameAnalytics.NewDesignEvent("Level Complete");
+        }
 
         // Health goes back to full only after the stars and coins are awarded.
         Constant.health = 1;
@@ -118,7 +122,7 @@ public class GameController : MonoBehaviour
             Constant.SetStars(Constant.levelControllerVar, 1);
             star1.SetActive(true);
         }
-        if (Constant.health <= 0.68f && Constant.health >= 0.34f)
+        if (Constant.health < 1f && Constant.health > 0.34f)
         {
             PlayerPrefs.SetInt("CoinsController", PlayerPrefs.GetInt("CoinsController") + 100);
             scoreCoins.text = "100";

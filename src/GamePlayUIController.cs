@@ -325,9 +325,9 @@ public class GamePlayUIController : MonoBehaviour
                     LowCharging.SetActive(false);
                 }
 
-                // Only level indices 3 and up count down. Levels 1 and 2 still set
+                // Only level indices 4 and up count down. Levels 0 to 3 still set
                 // Constant.timeIncrease in Start, but that value is never ticked.
-                if (Constant.levelControllerVar >= 3)
+                if (Constant.levelControllerVar >= 4)
                 {
                     // Inside FixedUpdate, Time.deltaTime returns the fixed step, so this subtracts
                     // real seconds at the current time scale.
@@ -350,15 +350,16 @@ public class GamePlayUIController : MonoBehaviour
                     {
                         TimerText.color = Color.red;
                     }
-                    if (TimeLeft <= 0f)
+                    if (TimeLeft <= 0f && failOnetime == true)
                     {
                         FindObjectOfType<GameController>().LeveFailFunc();
+                        failOnetime = false;
                     }
                 }
             }
 
-            // Running out of battery reports a fail once per scene load, guarded by failOnetime,
-            // which Start sets back to true.
+            // Running out of battery or time reports a fail once, guarded by failOnetime, which
+            // Start and a revive set back to true.
             if (healthh.fillAmount <= 0 && failOnetime == true)
             {
                 FindObjectOfType<GameController>().LeveFailFunc();
@@ -528,6 +529,7 @@ public class GamePlayUIController : MonoBehaviour
         Time.timeScale = 1;
         healthh.fillAmount = 1;
         TimeLeft = 120;
+        failOnetime = true;
         if (Constant.MuteManager)
         {
             AudioManager.instance.PlayAllSounds();

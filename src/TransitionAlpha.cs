@@ -93,7 +93,7 @@ public class TransitionAlpha : BaseTween {
 				completeAction.RemoveAllListeners();
 				break;
 			case TweenType.Loop:
-				t_ = 0f;
+				t_ = dir_ == 1 ? 0f : currentParam_.duration;
 
 				temp_ = target; 
 				temp_.a = dir_ == 1 ? from : to;
@@ -106,7 +106,7 @@ public class TransitionAlpha : BaseTween {
 				}
 				break;
 			case TweenType.PingPong:
-				t_ = dir_ == 1 ? duration : 0f;
+				t_ = dir_ == 1 ? currentParam_.duration : 0f;
 				dir_ *= -1;
 				completeAction.Invoke ();
 				if (useDelayInLoop) {

@@ -60,25 +60,24 @@ public class TransitionMove : BaseTween {
 			case TweenType.Once:
 				isRunning_ = false;
 
-				// Any exception from a listener is swallowed. RemoveAllListeners is then skipped,
-				// so the listeners stay attached.
+				// The listeners are removed even when one throws; the exception goes on to the engine.
 				try 
 				{
 					completeAction.Invoke();
-					completeAction.RemoveAllListeners();
 				} 
-				catch (System.Exception) 
+				finally 
 				{
+					completeAction.RemoveAllListeners();
 				}
 				break;
 
 			case TweenType.Loop:
-				t_ = 0f;
+				t_ = dir_ == 1 ? 0f : currentParam_.duration;
 				rectTransform_.anchoredPosition = dir_ == 1 ? from : to;
 				completeAction.Invoke();
 				break;
 			case TweenType.PingPong:
-				t_ = dir_ == 1 ? duration : 0f;
+				t_ = dir_ == 1 ? currentParam_.duration : 0f;
 				// Flips direction so the next cycle runs back towards the other end.
 				dir_ *= -1;
 				completeAction.Invoke();

@@ -28,7 +28,7 @@ public class GameplayTests : GameTest
     public void IntroShowsThreeCamerasThenTheControlsOfTheMode()
     {
         Constant.ControlModeDecider = 2;
-        GamePlayUIController ui = Level(1);
+        GamePlayUIController ui = Level(4);
         CameraAnimationManager intro = Find<CameraAnimationManager>();
         Assert.True(intro._animationCameras[0].activeSelf && intro.text[0].activeSelf && intro.Close.activeSelf);
         Assert.False(intro.a.activeSelf || intro.AccelBrake.activeSelf);
@@ -40,6 +40,7 @@ public class GameplayTests : GameTest
         Engine.Run(2.9f);
         Assert.False(intro._animationCameras[2].activeSelf || intro.Close.activeSelf);
         Assert.True(intro.a.activeSelf && intro.b.activeSelf && intro.AccelBrake.activeSelf && intro.Flicker.activeSelf);
+        Assert.True(intro.Timer.activeSelf);
         Assert.False(Constant.time);
         Engine.Run(1f);
         ui.ObjectiveCancel();
@@ -114,12 +115,14 @@ public class GameplayTests : GameTest
         ui.TimeLeft = 0.01f;
         Engine.Run(Engine.Step);
         Assert.True(Find<GameController>().FailPanel.activeSelf);
+        Engine.Run(0.6f);
+        Assert.Equal(1, Count("GameAnalytics: Level Fail"));
     }
 
     [Fact]
-    public void EmptyBatteryFailsOnceAndNoCountdownBelowLevelThree()
+    public void EmptyBatteryFailsOnceAndNoCountdownBelowLevelFour()
     {
-        GamePlayUIController ui = Playing(2);
+        GamePlayUIController ui = Playing(3);
         Engine.Run(1f);
         Assert.Equal("", ui.TimerText.text);
         ui.healthh.fillAmount = 0.0001f;
@@ -127,6 +130,11 @@ public class GameplayTests : GameTest
         Assert.True(Find<GameController>().FailPanel.activeSelf);
         Assert.False(ui.failOnetime);
         Assert.Equal(1, Count("GameAnalytics: Level Fail"));
+        Engine.Run(0.6f);
+        ui.Revive();
+        ui.healthh.fillAmount = 0.0001f;
+        Engine.Run(Engine.Step);
+        Assert.Equal(2, Count("GameAnalytics: Level Fail"));
     }
 
     [Fact]
@@ -271,7 +279,7 @@ public class GameplayTests : GameTest
 
     [Theory]
     [InlineData(0.2f, 50, 1)]
-    [InlineData(0.34f, 150, 2)]
+    [InlineData(0.34f, 50, 1)]
     [InlineData(0.5f, 100, 2)]
     [InlineData(1f, 150, 3)]
     public void SuccessPaysByHealth(float health, int coins, int stars)
@@ -322,6 +330,9 @@ public class GameplayTests : GameTest
         Assert.True(game.ReplayLevel10.activeSelf && game.SuccessPanel.activeSelf && game.star3.activeSelf);
         Assert.False(game.NextButton.activeSelf || game.Replay.activeSelf);
         Assert.Equal(3, game.a);
+        Constant.health = 0.8f;
+        game.LevelSuccessFunc1();
+        Assert.Equal(2, game.a);
     }
 
     [Fact]

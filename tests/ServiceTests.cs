@@ -59,9 +59,11 @@ public class ServiceTests : GameTest
         panel.Close_Bonus_Panel();
         Assert.False(panel.gameObject.activeSelf);
 
+        PlayerPrefs.SetString("GAME_LAST_OPENED", DateTime.Now.AddHours(-20).ToString());
         Menu();
         Assert.Null(Find<BonusPanel_ViewPresenter>());
-        PlayerPrefs.SetString("GAME_LAST_OPENED", DateTime.Now.AddDays(-2).ToString());
+        DateTime lastOpened = DateTime.Parse(PlayerPrefs.GetString("GAME_LAST_OPENED"));
+        PlayerPrefs.SetString("GAME_LAST_OPENED", lastOpened.AddHours(-5).ToString());
         Menu();
         panel = Find<BonusPanel_ViewPresenter>();
         Assert.False(panel._bonusButtonList[0]._bonusButton.interactable);

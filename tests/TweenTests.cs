@@ -90,6 +90,35 @@ public class TweenTests : GameTest
         Assert.NotNull(Find<TransitionMove>());
     }
 
+    [Fact]
+    public void ReverseLoopsReplayTheCycleAndPingPongTurnsAtTheChosenDuration()
+    {
+        TransitionMove move = Tween<TransitionMove>();
+        TransitionAlpha alpha = Find<TransitionAlpha>();
+        TransitionColor color = Find<TransitionColor>();
+        move.runOnStart = alpha.runOnStart = color.runOnStart = false;
+        move.oneTime = alpha.oneTime = color.oneTime = false;
+        move.type = alpha.type = color.type = TransitionName.TweenType.Loop;
+        int completed = 0;
+        move.completeAction.AddListener(() => completed++);
+        alpha.completeAction.AddListener(() => completed++);
+        color.completeAction.AddListener(() => completed++);
+        RectTransform panel = move.GetComponent<RectTransform>();
+        Engine.Run(Engine.Step);
+        move.playReverse();
+        alpha.playReverse();
+        color.start(false);
+        Engine.Run(1.5f);
+        Assert.Equal(3, completed);
+        Assert.InRange(panel.anchoredPosition.x, 45f, 55f);
+
+        move.type = TransitionName.TweenType.PingPong;
+        move.transitionParams = new[] { new TransitionParams { duration = 0.5f } };
+        move.start(true, 0);
+        Engine.Run(0.76f);
+        Assert.InRange(panel.anchoredPosition.x, 45f, 55f);
+    }
+
     [Theory]
     [InlineData(EaseType.Linear, 5f)]
     [InlineData(EaseType.EaseInQuad, 2.5f)]
