@@ -79,9 +79,9 @@ public class CameraAnimationManager : MonoBehaviour
         // Post-increment turns off the current camera, then the next index is turned on.
         _animationCameras[counter++].SetActive(false);
         _animationCameras[counter].SetActive(true);
-        Invoke("fdpljwpieq",3);
+        Invoke("Change_to_final_camera",3);
     }
-    public void fdpljwpieq()
+    public void Change_to_final_camera()
     {
         Constant.time = false;
         text[1].SetActive(false);

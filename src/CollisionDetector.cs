@@ -17,7 +17,7 @@ public class CollisionDetector : MonoBehaviour
     }
     
     public bool  OneTime = true;
-    public void a()
+    public void ResetOneTime()
     {
         OneTime = true; 
     }
@@ -31,12 +31,12 @@ public class CollisionDetector : MonoBehaviour
 		{
             Constant.SuccessandFail = false;
 			Invoke("wait",1.5f);
-            // OneTime limits the crash sound to once per two seconds; a() re-arms it.
+            // OneTime limits the crash sound to once per two seconds; ResetOneTime() re-arms it.
             if (OneTime)
             {
                 AudioManager.instance.PlayCollisionSound();
                 OneTime = false;
-                Invoke("a", 2f);
+                Invoke("ResetOneTime", 2f);
             }
 		}
 	}

@@ -26,7 +26,7 @@ public class Constant : MonoBehaviour {
     public static bool Charging=true;
     public static bool ModeDecider;
     public static int ControlModeDecider;
-    public static float timelefttt;
+    public static float timeLeft;
     public static bool Repair = true;
     public static bool SuccessandFail = true;
     public static float RemainHealth;

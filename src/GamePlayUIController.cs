@@ -333,7 +333,7 @@ public class GamePlayUIController : MonoBehaviour
                     // real seconds at the current time scale.
                     TimeLeft -= Time.deltaTime;
 
-                    Constant.timelefttt = TimeLeft;
+                    Constant.timeLeft = TimeLeft;
 
                     // The seconds are truncated before formatting. For example, 125.7 gives
                     // (int)125, which shows as "02:05".
