@@ -731,9 +731,7 @@ public class GamePlayUIController : MonoBehaviour
 
         Debug.Log("counter" + LevelSelectionUIController.counter);
 
-        // This is a post-increment: levelCountTest holds the finished level and
-        // Constant.levelControllerVar holds the next one.
-        int levelCountTest = Constant.levelControllerVar++;
+        Constant.levelControllerVar++;
 
         if (PlayerPrefs.GetInt("RemoveAds") == 0)
         {
